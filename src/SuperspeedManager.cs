@@ -354,12 +354,14 @@ public class SuperspeedManager : MonoBehaviour
             // Handlers are removed from the previous player before the swap, so none are left
             // attached to it.
             PlayerUnsubscribing();
+            AnimatorUnsubscribing();
             _player = value;
             // value must not be null, since its components are fetched right away.
             _animationController = _player.GetComponent<AnimationController>();
             _playerRigidbody = _player.GetComponent<Rigidbody>();
             _weaponController = _player.GetComponent<WeaponController>();
             PlayerSubscription();
+            AnimatorSubscription();
         }
     }
 
