@@ -36,7 +36,7 @@ public static class Program
             // One line every quarter of a real second.
             if (Time.frameCount % 15 == 0)
             {
-                Console.WriteLine($"{Time.frameCount / 60f,4:0.00} {Time.timeScale,6:0.000} {Time.fixedDeltaTime,6:0.0000} {PitchSoundEffect.AllPitch,5:0.00} {scene.Effect.gameObject.activeSelf,-6} {scene.Effect.Force,4:0.00} {scene.Hud.GetBool("Effect"),-5} {scene.Weapons.CurrentWeapon.AttackDelay,5:0.00} {scene.Animation.gravityMultiplier,6:0.00} {scene.Manager.TimerPercent,5:0.00}");
+                Console.WriteLine($"{Time.frameCount * DemoScene.FrameTime,4:0.00} {Time.timeScale,6:0.000} {Time.fixedDeltaTime,6:0.0000} {PitchSoundEffect.AllPitch,5:0.00} {scene.Effect.gameObject.activeSelf,-6} {scene.Effect.Force,4:0.00} {scene.Hud.GetBool("Effect"),-5} {scene.Weapons.CurrentWeapon.AttackDelay,5:0.00} {scene.Animation.gravityMultiplier,6:0.00} {scene.Manager.TimerPercent,5:0.00}");
             }
         }
     }
