@@ -113,6 +113,10 @@ public class SuperspeedManager : MonoBehaviour
     /// Значение, на которое уменьшается значение скорости в секунду, когда слоу-мо эффект отключается, а игрок уже не бежит.
     /// </summary>
     private float forceAttenuation = 0.3f;
+    /// <summary>
+    /// Значение, на которое умножены задержки оружия при активации супер-скорости.
+    /// </summary>
+    private float weaponDelayScale = 1f;
 
     /// <summary>
     /// Получает и устанавливает активированное состояние таймера. Если состояние true, то при каждом включении супер-скорости будет включатся
@@ -507,6 +511,8 @@ public class SuperspeedManager : MonoBehaviour
         UIGame.Instance.OnResume -= CheckValidateUIAnimator;
         AnimatorUnsubscribing();
         PlayerUnsubscribing();
+        // Clears the gravity coroutine, so the next jump after enabling starts a new one.
+        OffGravityMultiplier();
         if (scalerCoroutine != null)
         {
             StopCoroutine(scalerCoroutine);
@@ -560,11 +566,13 @@ public class SuperspeedManager : MonoBehaviour
         UI_Animator.SetBool(UIEffectHash, true);
         soundEffect.Begin();
         // Delays shrink by the target scale: a delay of 1 becomes 0.5 at a target of 0.5.
-        // OnDeactivate and ChangeWeapon divide by the same value.
-        WeaponController.CurrentWeapon.AttackDelay *= TargetTimeScale;
+        // The scale is kept, so OnDeactivate and ChangeWeapon divide by the same value even if a
+        // bonus changes the target meanwhile.
+        weaponDelayScale = TargetTimeScale;
+        WeaponController.CurrentWeapon.AttackDelay *= weaponDelayScale;
         if (WeaponController.CurrentWeapon is RangedWeapon)
         {
-            (WeaponController.CurrentWeapon as RangedWeapon).RechargeDelay *= TargetTimeScale;
+            (WeaponController.CurrentWeapon as RangedWeapon).RechargeDelay *= weaponDelayScale;
         }
     }
     /// <summary>
@@ -640,10 +648,10 @@ public class SuperspeedManager : MonoBehaviour
         Effect.gameObject.SetActive(false);
         soundEffect.End();
         UI_Animator.SetBool(UIEffectHash, false);
-        WeaponController.CurrentWeapon.AttackDelay /= TargetTimeScale;
+        WeaponController.CurrentWeapon.AttackDelay /= weaponDelayScale;
         if (WeaponController.CurrentWeapon is RangedWeapon)
         {
-            (WeaponController.CurrentWeapon as RangedWeapon).RechargeDelay /= TargetTimeScale;
+            (WeaponController.CurrentWeapon as RangedWeapon).RechargeDelay /= weaponDelayScale;
         }
     }
     /// <summary>
@@ -768,16 +776,16 @@ public class SuperspeedManager : MonoBehaviour
         {
             // The old weapon's delays are restored and the new one's are scaled, so only the
             // weapon in hand carries the change.
-            oldWeapon.AttackDelay /= TargetTimeScale;
+            oldWeapon.AttackDelay /= weaponDelayScale;
             if (oldWeapon is RangedWeapon)
             {
-                (oldWeapon as RangedWeapon).RechargeDelay /= TargetTimeScale;
+                (oldWeapon as RangedWeapon).RechargeDelay /= weaponDelayScale;
             }
 
-            newWeapon.AttackDelay *= TargetTimeScale;
+            newWeapon.AttackDelay *= weaponDelayScale;
             if (newWeapon is RangedWeapon)
             {
-                (newWeapon as RangedWeapon).RechargeDelay *= TargetTimeScale;
+                (newWeapon as RangedWeapon).RechargeDelay *= weaponDelayScale;
             }
         }
     }

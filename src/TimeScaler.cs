@@ -56,9 +56,10 @@ public static class TimeScaler
         float beginScale = Time.timeScale;
         float time;
 
-        // The step is the current fixedDeltaTime, which shrinks with the scale, so totalTime
-        // counts scaled seconds. A totalTime of zero or less skips the loop.
-        for (time = 0f; time < totalTime; time += Time.fixedDeltaTime)
+        // Each fixed step lasts defaultFixedTime real seconds, since the step follows the scale,
+        // so totalTime counts real seconds and a target of zero is reached too. A totalTime of
+        // zero or less skips the loop.
+        for (time = 0f; time < totalTime; time += defaultFixedTime)
         {
             Time.timeScale = Mathf.Lerp(beginScale, targetScale, time / totalTime);
             // Keeps the number of physics steps per real second constant: at scale 0.5 a step of

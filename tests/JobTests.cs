@@ -86,8 +86,11 @@ public class JobTests
 
         Assert.Equal(0.25f, Time.timeScale);
         Assert.Equal(2f, scene.Manager.MaxActivatingTime);
+        // A bonus while on: the delays are still restored by the scale they were multiplied by.
+        scene.Player.stats.SetPlayerStat(StatsList.AccelerationForce, 0.5f);
         scene.Play(1.1f, 1f, true);
         Assert.False(scene.Manager.IsActivated);
+        Assert.Equal(1f, scene.Sword.AttackDelay, 1e-6f);
     }
 
     /// <summary>
@@ -267,17 +270,16 @@ public class JobTests
     }
 
     /// <summary>
-    /// TimeScaler меняет время плавно за масштабированные секунды.
+    /// TimeScaler меняет время плавно за реальные секунды, в том числе до нуля.
     /// </summary>
     [Fact]
-    public void Job12_TimeScalerEasesOverScaledSeconds()
+    public void Job12_TimeScalerEasesOverRealSeconds()
     {
         DemoScene scene = new DemoScene();
 
-        // From 1 to 0.5 over 0.5 scaled seconds takes 2 ln 2 / 2, about 0.69 real seconds.
         scene.Game.StartCoroutine(TimeScaler.SetTarget(0.5f, 0.5f));
-        scene.Play(0.6f, 0f, true);
-        Assert.True(Time.timeScale > 0.52f);
+        scene.Play(0.4f, 0f, true);
+        Assert.True(Time.timeScale > 0.55f);
         scene.Play(0.2f, 0f, true);
         Assert.Equal(0.5f, Time.timeScale);
         Assert.Equal(0.01f, Time.fixedDeltaTime, 1e-6f);
@@ -288,6 +290,11 @@ public class JobTests
         TimeScaler.SetDefault();
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(0.02f, Time.fixedDeltaTime);
+
+        // A gradual pause ends at zero.
+        scene.Game.StartCoroutine(TimeScaler.SetTarget(0f, 0.5f));
+        scene.Play(0.6f, 0f, true);
+        Assert.Equal(0f, Time.timeScale);
     }
 
     /// <summary>
