@@ -138,20 +138,20 @@ public class SuperspeedManager : MonoBehaviour
         {
             // The old value is kept so that only a real change starts or stops the timer
             // coroutine. Assigning the same value again changes nothing.
-            bool Active = _timerActivating;
+            bool wasActivating = _timerActivating;
             _timerActivating = value;
             // Coroutines are only touched while the component is enabled and its object is active.
             // Otherwise OnEnable starts the timer later.
             if (this.enabled && this.gameObject.activeSelf)
             {
                 // Проверка: если только что стали выключать таймер
-                if (Active && !value && TimerActivatingCoroutine != null)
+                if (wasActivating && !value && TimerActivatingCoroutine != null)
                 {
                     StopCoroutine(TimerActivatingCoroutine);
                     TimerActivatingCoroutine = null;
                 }
                 // Проверка: если сейчас таймер не активен (то есть TimerActivating == false), и если активировали таймер
-                else if (!Active && value && TimerActivatingCoroutine == null)
+                else if (!wasActivating && value && TimerActivatingCoroutine == null)
                 {
                     // The coroutine checks TimerActivating every frame itself, so it may keep
                     // running while the timer is off without counting.
